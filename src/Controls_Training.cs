@@ -481,5 +481,6 @@ public class Controls_Training : MonoBehaviour {
 		CF_JoyStick.gameObject.SetActive (true);
 		// -1 matches no index, so all original buttons are re-enabled.
 		CF_OriginalCntrls (-1,true);
+		PlayerPrefs.SetInt ("Training", -1);
 	}
 }

@@ -45,34 +45,34 @@ public class FetchValve : MonoBehaviour {
         l = PlayerPrefs.GetInt("ExtraGun");
         GetComponent<Inventory>().enabled = true;
         // A saved value of -1 marks the gun as owned.
-        if (PlayerPrefs.GetInt("Gun0") == -1)
+        if (PlayerPrefs.GetInt("Gun1") == -1)
         {
             // SeqNo is pre-incremented, so the first added entry goes at SeqNo+1 and earlier
             // entries stay; the loadout array must hold SeqNo+12 entries if all six are owned.
             GetComponent<Inventory>().m_DefaultLoadout[SeqNo += 1] = PrimaryType[0];
             GetComponent<Inventory>().m_DefaultLoadout[SeqNo += 1] = Consumabletype[0];
         }
-        if (PlayerPrefs.GetInt("Gun1") == -1)
+        if (PlayerPrefs.GetInt("Gun2") == -1)
         {
             GetComponent<Inventory>().m_DefaultLoadout[SeqNo += 1] = PrimaryType[1];
             GetComponent<Inventory>().m_DefaultLoadout[SeqNo += 1] = Consumabletype[1];
         }
-        if (PlayerPrefs.GetInt("Gun2") == -1)
+        if (PlayerPrefs.GetInt("Gun3") == -1)
         {
             GetComponent<Inventory>().m_DefaultLoadout[SeqNo += 1] = PrimaryType[2];
             GetComponent<Inventory>().m_DefaultLoadout[SeqNo += 1] = Consumabletype[2];
         }
-        if (PlayerPrefs.GetInt("Gun3") == -1)
+        if (PlayerPrefs.GetInt("Gun4") == -1)
         {
             GetComponent<Inventory>().m_DefaultLoadout[SeqNo += 1] = PrimaryType[3];
             GetComponent<Inventory>().m_DefaultLoadout[SeqNo += 1] = Consumabletype[3];
         }
-        if (PlayerPrefs.GetInt("Gun4") == -1)
+        if (PlayerPrefs.GetInt("Gun5") == -1)
         {
             GetComponent<Inventory>().m_DefaultLoadout[SeqNo += 1] = PrimaryType[4];
             GetComponent<Inventory>().m_DefaultLoadout[SeqNo += 1] = Consumabletype[4];
         }
-        if (PlayerPrefs.GetInt("Gun5") == -1)
+        if (PlayerPrefs.GetInt("Gun6") == -1)
         {
             GetComponent<Inventory>().m_DefaultLoadout[SeqNo += 1] = PrimaryType[5];
             GetComponent<Inventory>().m_DefaultLoadout[SeqNo += 1] = Consumabletype[5];

@@ -1,7 +1,5 @@
 using ControlFreak2;
 using UnityEngine;
-using UnityStandardAssets.CrossPlatformInput;
-using Zone.Nullificateur;
 
 public class OpenGunShop : MonoBehaviour
 {

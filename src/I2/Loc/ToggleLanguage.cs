@@ -18,6 +18,7 @@ namespace I2.Loc
 			// 0.
 			if (index<0) index = 0;
 			else  index = (index+1) % languages.Count;
+			LocalizationManager.CurrentLanguage = languages[index];
 
 			// Re-arms itself, so test runs every 3 seconds.
 			Invoke ("test", 3f);
