@@ -81,7 +81,12 @@ namespace I2.Loc
 
 		public static List<LanguageSource> Sources = new List<LanguageSource>();
 		public static List<ILocalizationParamsManager> ParamManagers = new List<ILocalizationParamsManager>();
-		static string mCurrentLanguage = "English";
+		// The chosen language is kept in PlayerPrefs, so the next launch starts in it.
+		static string mCurrentLanguage
+		{
+			get { string l = UnityEngine.PlayerPrefs.GetString("I2 Language"); return l == "" ? "English" : l; }
+			set { UnityEngine.PlayerPrefs.SetString("I2 Language", value); }
+		}
 		static bool initialized;
 
 		static void Init()
