@@ -30,8 +30,8 @@ public class Car_Health : MonoBehaviour {
 
         }
 
-        // A repair grant is a shared static flag, consumed by the first Car_Health to see it.
-        if (GoogleMobileAdsDemoScript.CarRepaired)
+        // A repair grant is a shared static flag, consumed by the player's car.
+        if (GoogleMobileAdsDemoScript.CarRepaired && MyParent.tag.Equals("Player"))
         {
             Car_Hlth = 100;
             SmokeParticle.SetActive(false);

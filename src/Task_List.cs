@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The ten daily challenges, saved under "0_F_M".."9_F_M" (0 free, 10 drawn today, -1 done), their
+/// The ten daily challenges, saved under "0_F_M".."9_F_M" (-1 done), today's four under "TodaysChlnge_F0".."F3", their
 /// texts, and which of them the checks in play still count today.
 /// </summary>
 public class Task_List : MonoBehaviour
@@ -42,20 +42,25 @@ public class Task_List : MonoBehaviour
     }
 
     /// <summary>
-    /// A challenge is counted while it is drawn for today and not done yet.
+    /// A challenge is counted while it is one of today's four and not done yet.
     /// </summary>
     void Set_Active()
     {
-        active_0 = PlayerPrefs.GetInt("0_F_M") == 10;
-        active_1 = PlayerPrefs.GetInt("1_F_M") == 10;
-        active_2 = PlayerPrefs.GetInt("2_F_M") == 10;
-        active_3 = PlayerPrefs.GetInt("3_F_M") == 10;
-        active_4 = PlayerPrefs.GetInt("4_F_M") == 10;
-        active_5 = PlayerPrefs.GetInt("5_F_M") == 10;
-        active_6 = PlayerPrefs.GetInt("6_F_M") == 10;
-        active_7 = PlayerPrefs.GetInt("7_F_M") == 10;
-        active_8 = PlayerPrefs.GetInt("8_F_M") == 10;
-        active_9 = PlayerPrefs.GetInt("9_F_M") == 10;
+        bool[] today = new bool[10];
+        for (int i = 0; i < 4; i++)
+        {
+            today[PlayerPrefs.GetInt("TodaysChlnge_F" + i)] = true;
+        }
+        active_0 = today[0] && PlayerPrefs.GetInt("0_F_M") != -1;
+        active_1 = today[1] && PlayerPrefs.GetInt("1_F_M") != -1;
+        active_2 = today[2] && PlayerPrefs.GetInt("2_F_M") != -1;
+        active_3 = today[3] && PlayerPrefs.GetInt("3_F_M") != -1;
+        active_4 = today[4] && PlayerPrefs.GetInt("4_F_M") != -1;
+        active_5 = today[5] && PlayerPrefs.GetInt("5_F_M") != -1;
+        active_6 = today[6] && PlayerPrefs.GetInt("6_F_M") != -1;
+        active_7 = today[7] && PlayerPrefs.GetInt("7_F_M") != -1;
+        active_8 = today[8] && PlayerPrefs.GetInt("8_F_M") != -1;
+        active_9 = today[9] && PlayerPrefs.GetInt("9_F_M") != -1;
         CancelInvoke("Set_Active");
     }
 

@@ -71,7 +71,12 @@ namespace UnityEngine.UI
 		float min = 0f, max = 1f, val;
 		public float minValue { get { return min; } set { min = value; this.value = val; } }
 		public float maxValue { get { return max; } set { max = value; this.value = val; } }
-		public float value { get { return val; } set { val = Mathf.Clamp(value, min, max); } }
+		public UnityEvent<float> onValueChanged = new UnityEvent<float>();
+		public float value
+		{
+			get { return val; }
+			set { float old = val; val = Mathf.Clamp(value, min, max); if (val != old) onValueChanged.Invoke(val); }
+		}
 	}
 
 	public class Dropdown : Selectable
