@@ -37,6 +37,7 @@ public class Player_HealthManager : MonoBehaviour
     // Use this for initialization
     void Start()
     {
+        Player_Kill = false;
         Regen_Speed = PlayerPrefs.GetInt("HlthRegenSpeed");
         Player_Hlth.m_CurrentHealth = PlayerPrefs.GetInt("ExtraHlth");
         SetExtraHlthImmediat();

@@ -42,6 +42,7 @@ public abstract class Play_Test
 			Do("wait 0.5");
 		}
 		Assert.Equal("PlayArea", SceneManager.GetActiveScene().name);
+		Do("wait 0.1");
 		if (skipTutorial) {
 			Do("wait 2", "tap Skip");
 		}

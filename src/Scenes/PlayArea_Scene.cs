@@ -54,7 +54,6 @@ public static partial class PlayArea_Scene
 		Car_Getter = m.AddComponent<Get_PlayerCar>();
 		Mission_Stuff = m.AddComponent<Mission_Stuff>();
 		Chats = m.AddComponent<Missions_Chats>();
-		Write_Auto writer = m.AddComponent<Write_Auto>();
 		CanVas_OverLap overlap = m.AddComponent<CanVas_OverLap>();
 		Ads_Display ads = m.AddComponent<Ads_Display>();
 		m.AddComponent<GoogleMobileAdsDemoScript>();
@@ -187,7 +186,9 @@ public static partial class PlayArea_Scene
 
 		// Briefing: the typed text, Continue (next line, then the mission and its hint), No; mission 10's question; the keypad
 		GameObject beforeTalks = Chats.AllContent = Scene_Kit.Hidden("Before_Talks", talk);
-		writer.txt = Scene_Kit.Label("Talk_Txt", beforeTalks.transform, "");
+		Text talkTxt = Scene_Kit.Label("Talk_Txt", beforeTalks.transform, "");
+		Write_Auto writer = talkTxt.gameObject.AddComponent<Write_Auto>();
+		writer.txt = talkTxt;
 		writer.ChngeLngug = writer.txt.gameObject.AddComponent<Localize>();
 		writer.Show_ContBtn = Btn("Continue", "Continue", beforeTalks.transform, () => { Chats.MissionsChats(); hint.Get_Hint(); }).gameObject;
 		Btn("No", "No", beforeTalks.transform, Chats.CancelMission);
@@ -367,6 +368,7 @@ public static partial class PlayArea_Scene
 		BoxCollider ropeBox = Scene_Kit.Box(realRope, new Vector3(0.1f, 0.1f, 1), true);
 		ropeBox.center = new Vector3(0, 0, 0.5f);
 		realRope.AddComponent<Real_Rope>();
+		realRope.AddComponent<Rigidbody>().isKinematic = true;
 
 		GameObject hand = Scene_Kit.Obj("Right_Hand", p.transform);
 		hand.transform.localPosition = new Vector3(0.3f, 1.2f, 0.4f);

@@ -1,0 +1,34 @@
+using UnityEngine;
+using Xunit;
+
+/// <summary>Job 9: the rope pulls a car or a citizen in sight toward the player.</summary>
+public class Rope_Pull_Tests : Play_Test
+{
+	public Rope_Pull_Tests()
+	{
+		Fist_To_Citizen.run = 0;
+	}
+
+	[Fact]
+	public void A_car_in_sight_is_pulled_toward_the_player()
+	{
+		To_PlayArea();
+		Transform car = Find("Sedan").transform, player = Find("Player").transform;
+		float before = Vector3.Distance(car.position, player.position);
+		Do("aim Sedan", "press ThrowRope", "wait 1");
+		Assert.True(Vector3.Distance(car.position, player.position) < before - 3);
+	}
+
+	[Fact]
+	public void A_citizen_in_sight_is_pulled_down_and_thrown()
+	{
+		To_PlayArea();
+		Do("go Ped_Spawner3", "wait 0.5");
+		Fist_To_Citizen man = Object.FindObjectOfType<Fist_To_Citizen>();
+		Vector3 was = man.transform.position;
+		new GameObject("Back").transform.position = was + new Vector3(0, 0, -12);
+		Do("go Back", "aim " + man.name, "press ThrowRope", "wait 1");
+		Assert.True(man.Kill);
+		Assert.True(man.transform.position.y > 2);
+	}
+}
