@@ -28,9 +28,9 @@ public static partial class PlayArea_Scene
 		// 28: the document, taken on touch (m8_8)
 		Esc_Point("Document", Missions[27].transform, Esc_At(28, 0, 100), new Vector3(2, 2, 2)).LastNode = true;
 
-		// 18: the ConstructorCar driven itself to the target (m18, Mis_18); Failed_18 fails the mission when it is wrecked and turns its arrow
+		// 18: the ConstructorCar (Car_Own: driven as it is) to the target (m18, Mis_18); Failed_18 fails the mission when it is wrecked and turns its arrow
 		Transform m = Missions[17].transform;
-		GameObject cc = Esc_Own_Car("ConstructorCar", m, Esc_At(18, 0, 0));
+		GameObject cc = Car_Own("ConstructorCar", 18, Esc_At(18, 0, 0), 9);
 		Spawn_Objects to = Esc_Point("Target18", m, Esc_At(18, 0, 100), new Vector3(10, 4, 10));
 		to.LastNode = to.Mis_18 = true;
 		Failed_18 failed = Scene_Kit.Add<Failed_18>("Car_Watch", m);
@@ -40,14 +40,14 @@ public static partial class PlayArea_Scene
 		failed.ConditionCFX = failed.Car_Hlth.SmokeParticle;
 		failed.CloseCFX = Scene_Kit.Obj("Car_Lights", cc.transform);
 
-		// 15: the truck's magnet takes a container (tag Container) on touch; the ship; no win, the time runs out
+		// 15: the truck's magnet takes a container (tag Container) on touch; five containers, the ship; no win, the time runs out
 		m = Missions[14].transform;
-		GameObject truck = Esc_Own_Car("Magnet_Truck", m, Esc_At(15, 0, 0));
+		GameObject truck = Car_Own("Magnet_Truck", 15, Esc_At(15, 0, 0), 9);
 		GameObject magnet = Scene_Kit.Obj("Magnet", truck.transform, Esc_At(15, 0, -3) + Vector3.up * 2);
 		magnet.layer = 2;
 		Scene_Kit.Box(magnet, new Vector3(3, 3, 3), true);
 		magnet.AddComponent<MagnetEffect>();
-		for (int i = 0; i < 3; i++) {
+		for (int i = 0; i < 5; i++) {
 			GameObject box = Scene_Kit.Obj("Container" + (i + 1), m, Esc_At(15, i * 15, 50));
 			box.tag = "Container";
 			box.AddComponent<Rigidbody>().mass = 500;
@@ -76,7 +76,7 @@ public static partial class PlayArea_Scene
 		z7.y = 0;
 		GameObject boy = Scene_Kit.Obj("BF123", Prefabs);
 		boy.layer = 2;
-		Esc_Sphere(boy, 15);
+		City_Sphere(boy, 15);
 		ShadowCharacter shadow = boy.AddComponent<ShadowCharacter>();
 		shadow.Ch_Anim = boy.AddComponent<Animation>();
 		shadow.Ch_Nvm = boy.AddComponent<NavMeshAgent>();
@@ -106,7 +106,7 @@ public static partial class PlayArea_Scene
 		}
 		GameObject gf = Scene_Kit.Obj("GF", m, z7 + new Vector3(3, 0, -34));
 		gf.layer = 2;
-		Esc_Sphere(gf, 1.5f);
+		City_Sphere(gf, 1.5f);
 		GameObject meet = Scene_Kit.Hidden("Meet_Cam", m);
 		meet.transform.position = gf.transform.position + new Vector3(0, 3, 6);
 		meet.AddComponent<Camera>();
@@ -142,30 +142,5 @@ public static partial class PlayArea_Scene
 		Spawn_Objects so = go.AddComponent<Spawn_Objects>();
 		so.Targeting = true;
 		return so;
-	}
-
-	/// <summary>
-	/// A car driven as it is (its door tagged AfterCar: Get_SameCar), so its own scripts ride along; Spawn_Objects
-	/// DontParented takes it out of the mission when the mission starts, so the mission's end leaves the driver's car.
-	/// </summary>
-	static GameObject Esc_Own_Car(string name, Transform parent, Vector3 pos)
-	{
-		GameObject car = Scene_Kit.Obj(name, parent, pos);
-		car.layer = 9;
-		car.AddComponent<Rigidbody>().mass = 1000;
-		Scene_Kit.Box(car, Car_Size, false).center = new Vector3(0, 0.75f, 0);
-		City_Health(car, car);
-		City_Door(car, 0);
-		car.transform.Find("Door").gameObject.tag = "AfterCar";
-		car.AddComponent<Spawn_Objects>().DontParented = true;
-		return car;
-	}
-
-	static void Esc_Sphere(GameObject go, float radius)
-	{
-		SphereCollider s = go.AddComponent<SphereCollider>();
-		s.center = new Vector3(0, 1, 0);
-		s.radius = radius;
-		s.isTrigger = true;
 	}
 }
