@@ -181,7 +181,7 @@ public static partial class PlayArea_Scene
 		GameObject timeLeft = Alert("Time_Left", mis, "Time Over !", "TimeLeft_Ok");
 		GameObject youLost = Alert("You_Lost", mis, "Mission Failed !", "Lost_Ok");
 		// A lost mission (a wrecked car among them) plays the area again.
-		youLost.GetComponentInChildren<Button>().onClick.AddListener(() => NextScene.Instance.RestartGame());
+		youLost.GetComponentInChildren<Button>(true).onClick.AddListener(() => NextScene.Instance.RestartGame());
 		GameObject wasted = Scene_Kit.Hidden("Wasted", mis);
 		Scene_Kit.Label("Wasted_Txt", wasted.transform, "Wasted");
 		Btn("Wasted_Restart", "Restart", wasted.transform, next.RestartGame);
