@@ -69,24 +69,31 @@ public class Host_Driver
 		Out.WriteLine("no button " + name + " on the screen");
 	}
 
+	/// <summary>A touch button bound to or named NAME, or the joystick, which a hold pushes forward.</summary>
 	public void Touch(string name, bool down, bool up)
 	{
-		TouchButton btn = null;
-		foreach (TouchButton t in UnityEngine.Object.FindObjectsOfType<TouchButton>()) {
-			if ((t.buttonName == name || t.name == name) && t.isActiveAndEnabled) {
-				btn = t;
+		TouchControl control = null;
+		foreach (TouchControl t in UnityEngine.Object.FindObjectsOfType<TouchControl>()) {
+			TouchButton b = t as TouchButton;
+			if (((b != null && b.buttonName == name) || t.name == name) && t.isActiveAndEnabled) {
+				control = t;
 			}
 		}
-		if (btn == null) {
+		if (control == null) {
 			Out.WriteLine("no touch control " + name + " on the screen");
 			return;
 		}
 		if (down) {
-			btn.Press();
+			TouchJoystick stick = control as TouchJoystick;
+			if (stick != null) {
+				stick.Hold(new Vector2(0, 1));
+			} else {
+				control.Press();
+			}
 			PlayerLoop.Step();
 		}
 		if (up) {
-			btn.Release();
+			control.Release();
 			PlayerLoop.Step();
 		}
 	}
