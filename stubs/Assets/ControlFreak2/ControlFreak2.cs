@@ -65,14 +65,13 @@ namespace ControlFreak2
 			{
 				TouchButton b = c as TouchButton;
 				if (b == null || b.buttonName != name) continue;
-				if (what == 0 ? b.JustPressed() : what == 1 ? b.JustReleased() : b.Pressed()) return true;
+				if (what == 0 ? b.JustPressed() : b.JustReleased()) return true;
 			}
 			return false;
 		}
 
 		public static bool GetButtonDown(string name) { return Any(name, 0); }
 		public static bool GetButtonUp(string name) { return Any(name, 1); }
-		public static bool GetButton(string name) { return Any(name, 2); }
 
 		public static float GetAxis(string name)
 		{

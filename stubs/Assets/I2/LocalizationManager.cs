@@ -17,8 +17,6 @@ namespace I2.Loc
 		public List<string> mLanguages = new List<string>();
 		public Dictionary<string, string[]> mTerms = new Dictionary<string, string[]>();
 
-		public List<string> GetLanguages() { return new List<string>(mLanguages); }
-		public bool ContainsTerm(string term) { return term != null && mTerms.ContainsKey(term); }
 
 		public bool TryGetTranslation(string term, out string translation, string language)
 		{

@@ -60,7 +60,6 @@ namespace Opsive.ThirdPersonController.Inventory
 			if (CF2Input.GetButtonDown("Next Item") && m_Owned.Count > 1) Equip((m_Current + 1) % m_Owned.Count);
 		}
 
-		public Item CurrentItem { get { return m_Current >= 0 ? m_Owned[m_Current] : null; } }
 
 		public int GetItemCount(ItemType itemType)
 		{

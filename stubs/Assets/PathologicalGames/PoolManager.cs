@@ -71,7 +71,6 @@ namespace PathologicalGames
 		public Transform Spawn(GameObject prefab, Vector3 pos, Quaternion rot) { return Spawn(prefab.transform, pos, rot); }
 		public Transform Spawn(Transform prefab) { return Spawn(prefab, prefab.position, prefab.rotation); }
 
-		public bool IsSpawned(Transform inst) { return inst != null && prefabOf.ContainsKey(inst) && !despawned.Contains(inst); }
 
 		public void Despawn(Transform inst)
 		{
