@@ -8,7 +8,6 @@ public class Fight_Tests : Play_Test
 
 	public Fight_Tests()
 	{
-		Fist_To_Citizen.run = 0;
 		To_PlayArea();
 		Do("go Ped_Spawner3", "wait 0.5");
 		Man = Object.FindObjectOfType<Fist_To_Citizen>();

@@ -10,7 +10,6 @@ public class Guns_Tests : Play_Test
 	{
 		PlayerPrefs.SetInt("Gun6", -1);
 		To_PlayArea();
-		Fist_To_Citizen.run = 0;
 		Do("press Next Item", "go Ped_Spawner1", "wait 4");
 		Fist_To_Citizen shot = Object.FindObjectOfType<Fist_To_Citizen>();
 		Do("aim " + shot.name, "press Fire1", "go Ped_Spawner3", "wait 0.5");

@@ -21,6 +21,8 @@ public abstract class Play_Test
 		Environment.SetEnvironmentVariable("PLAYERPREFS", Path.Combine(Path.GetTempPath(), "prefs_" + Guid.NewGuid().ToString("N") + ".txt"));
 		PlayerPrefs.DeleteAll();
 		Time.timeScale = 1;
+		// Citizens flee after any shot until the process ends; a launch starts calm.
+		Fist_To_Citizen.run = 0;
 		Host = new Host_Driver(Screen);
 		Host.Start();
 	}

@@ -4,11 +4,6 @@ using Xunit;
 /// <summary>Job 9: the rope pulls a car or a citizen in sight toward the player.</summary>
 public class Rope_Pull_Tests : Play_Test
 {
-	public Rope_Pull_Tests()
-	{
-		Fist_To_Citizen.run = 0;
-	}
-
 	[Fact]
 	public void A_car_in_sight_is_pulled_toward_the_player()
 	{
