@@ -36,19 +36,19 @@ public class Glide_Tests : Play_Test
 	}
 
 	[Fact]
-	public void The_terrace_offers_the_glider_that_is_worn_and_dropped()
+	public void The_terrace_offers_the_glider_that_is_worn_and_dropped_and_the_traffic_is_gone_while_it_is_worn()
 	{
 		To_PlayArea();
 		Do("go Glider_Point", "go Mission_Zones");
 		Assert.False(Shown("Glider_Offer(Clone)"));
 		Do("go Glider_Point");
-		Assert.True(Shown("Glider_Offer(Clone)"));
+		Assert.True(Shown("Glider_Offer(Clone)") && Shown("Traffic_High"));
 		Do("press Get_Glider");
 		Assert.False(Shown("Player"));
 		Assert.True(Shown("Glider_Model") && Shown("Glider_Camera") && Shown("Drop_Glider"));
-		Assert.False(Shown("Jump") || Shown("Glider_Offer(Clone)"));
+		Assert.False(Shown("Jump") || Shown("Glider_Offer(Clone)") || Shown("Traffic_High"));
 		Do("press Drop_Glider");
-		Assert.True(Shown("Player") && Shown("Jump"));
+		Assert.True(Shown("Player") && Shown("Jump") && Shown("Traffic_High"));
 		Assert.False(Shown("Glider_Model") || Shown("Drop_Glider"));
 	}
 }

@@ -88,7 +88,6 @@ public class Mission_Won_Tests : Mission_Play
 	[InlineData(11, 2000, "drive MissingCar Target11")]
 	[InlineData(12, 2000, "go Sniper_Spot_12;wait 2;fire Terror12_1 3.5;fire Terror12_2 3.5;fire Terror12_3 3.5")]
 	[InlineData(13, 2000, "go Route13_1;wait 2;go Route13_2;wait 2;go Route13_3;wait 13")]
-	[InlineData(14, 5550, "drive RobCar Target14")]
 	[InlineData(16, 2000, "kill Terror16;wait 4")]
 	[InlineData(17, 2000, "go M17_Target")]
 	[InlineData(18, 2000, "drive ConstructorCar Target18;wait 5")]
@@ -147,25 +146,46 @@ public class Mission_Won_Tests : Mission_Play
 		Assert.Equal(m4 < 0 ? stage : m4, PlayerPrefs.GetInt("M4"));
 	}
 
+	[Fact]
+	public void The_magnet_truck_takes_one_container_and_the_car_canvas_Drop_lets_it_fall()
+	{
+		Start_Mission(15);
+		Play("drive Magnet_Truck Container1");
+		Transform box = Find("Container1").transform;
+		Assert.Equal("Magnet", box.parent.name);
+		Assert.Null(box.GetComponent<Rigidbody>());
+		Do("tap Drop", "wait 1");
+		Assert.Null(box.parent);
+		Assert.NotNull(box.GetComponent<Rigidbody>());
+	}
+
+	/// <summary>Mission 14: the RobCar's locked door asks nothing until its six guards are killed.</summary>
 	void Keypad()
 	{
-		Start_Mission(20);
-		Mission_Stuff.TrrorKillCnt = 6;
+		Start_Mission(14);
 		Do("go Locked");
+		Assert.False(Shown("Security_Lock"));
+		Play("kill Terror14_1;kill Terror14_2;kill Terror14_3;kill Terror14_4;kill Terror14_5;kill Terror14_6;go Locked");
 		Assert.True(Shown("Security_Lock"));
 		Assert.False(Shown("CF_Canvas"));
 	}
 
 	[Fact]
-	public void The_code_OPEN_closes_the_keypad_and_opens_the_locked_door()
+	public void After_a_wrong_code_OPEN_closes_the_keypad_and_opens_the_locked_door_and_the_robbed_car_wins_mission_14()
 	{
 		Keypad();
+		Do("tap Key_A", "tap Key_B", "tap Key_C", "tap Key_D", "wait 1.1");
+		Assert.Equal("_", Text_Of("Pass_4"));
+		Assert.True(Shown("Security_Lock"));
 		Do("tap Key_O", "tap Key_P", "tap Key_E", "tap Key_N");
 		Assert.Equal("N", Text_Of("Pass_4"));
 		Do("wait 0.6");
 		Assert.False(Shown("Security_Lock"));
 		Assert.True(Shown("CF_Canvas"));
 		Assert.True(Find("Locked").GetComponent<Animator>().enabled);
+		Play("drive RobCar Target14");
+		Assert.True(Shown("You_Win"));
+		Assert.Equal(55550, Money);
 	}
 
 	[Fact]

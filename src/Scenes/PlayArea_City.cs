@@ -79,12 +79,14 @@ public static partial class PlayArea_Scene
 		}
 		Car_Getter.PlayerCars = Player_Cars;
 
-		// Traffic: three parked sets by memory (AutoSettings turns one on), two rows along the street
+		// Traffic: three parked sets by memory (AutoSettings turns one on), two rows along the street, in the container that
+		// Gliding_Start hides while the glider is worn
 		string[] sets = { "Traffic_Low", "Traffic_Mid", "Traffic_High" };
 		int[] counts = { 4, 8, 12 };
 		Traffic_Sets = new GameObject[3];
+		Transform traffic = Scene_Kit.Obj("TrafficCarsContainer", c).transform;
 		for (int s = 0; s < 3; s++) {
-			Traffic_Sets[s] = Scene_Kit.Hidden(sets[s], c);
+			Traffic_Sets[s] = Scene_Kit.Hidden(sets[s], traffic);
 			int[] seen = new int[Car_Kinds.Length];
 			for (int i = 0; i < counts[s]; i++) {
 				int k = Traffic_Kinds[i];

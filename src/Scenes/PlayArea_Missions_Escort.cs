@@ -14,6 +14,13 @@ public static partial class PlayArea_Scene
 		Esc_Cars(9, 4, "Limo1", "Limo2", "Limo3");
 		Esc_Cars(11, 10, "MissingCar");
 		Esc_Cars(14, 5, "RobCar");
+
+		// 14's hint "Stolen Car In Given Time[OPEN]": the RobCar's locked door asks the keypad (Missions_Chats.Security_Lock,
+		// code OPEN) once its six guards are killed
+		Ter_Door("Locked", Missions[13].transform, Esc_At(14, 0, -8));
+		for (int i = 0; i < 6; i++) {
+			Ter_Man("Terror14_" + (i + 1), Missions[13].transform, Esc_At(14, i % 2 == 0 ? -16 : 16, -18 + (i / 2) * 18), false, 15);
+		}
 		Esc_Cars(25, 12, "WoodLdr");
 		Esc_Cars(30, 3, "Bus1", "Bus2");
 

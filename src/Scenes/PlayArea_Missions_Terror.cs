@@ -37,19 +37,12 @@ public static partial class PlayArea_Scene
 		security.MyAnim = guard.AddComponent<Animation>();
 		security.MyNVM = guard.AddComponent<NavMeshAgent>();
 
-		// 20 (M10 stage 1): four terrorists in the police station; the doors open on touch, the "Locked" one asks the keypad
-		// (Missions_Chats.Security_Lock, code OPEN) at exactly six kills
+		// 20 (M10 stage 1): four terrorists in the police station; its doors open on touch
 		m = Missions[19].transform;
 		Ter_Vars(m, false, false);
 		Ter_Building("Police_HQ_20", m, Ter_At(20, 0, 10), new Vector3(30, 10, 10));
-		string[] doors = { "Locked", "Door20_1", "Door20_2" };
-		for (int i = 0; i < 3; i++) {
-			GameObject door = Scene_Kit.Obj(doors[i], m, Ter_At(20, -10 + i * 10, 4));
-			door.layer = 2;
-			Scene_Kit.Box(door, new Vector3(2, 3, 1), true).center = new Vector3(0, 1.5f, 0);
-			Open_DoorAnim open = door.AddComponent<Open_DoorAnim>();
-			open.My_Anim = door.AddComponent<Animator>();
-			open.My_Anim.enabled = false;
+		for (int i = 0; i < 2; i++) {
+			Ter_Door("Door20_" + (i + 1), m, Ter_At(20, -5 + i * 10, 4));
 		}
 		for (int i = 0; i < 4; i++) {
 			Ter_Man("Terror20_" + (i + 1), m, Ter_At(20, -30 + i * 20, i % 2 == 0 ? -25 : 35), i % 2 == 1, 15);
@@ -199,6 +192,17 @@ public static partial class PlayArea_Scene
 		GameObject b = Scene_Kit.Obj(name, parent, pos);
 		b.layer = 23;
 		Scene_Kit.Box(b, size, false).center = new Vector3(0, size.y / 2, 0);
+	}
+
+	/// <summary>A door (layer 2: rays pass) that Open_DoorAnim opens on touch, or, named "Locked", through the keypad.</summary>
+	static void Ter_Door(string name, Transform parent, Vector3 pos)
+	{
+		GameObject door = Scene_Kit.Obj(name, parent, pos);
+		door.layer = 2;
+		Scene_Kit.Box(door, new Vector3(2, 3, 1), true).center = new Vector3(0, 1.5f, 0);
+		Open_DoorAnim open = door.AddComponent<Open_DoorAnim>();
+		open.My_Anim = door.AddComponent<Animator>();
+		open.My_Anim.enabled = false;
 	}
 
 	static void Ter_Body(GameObject go)

@@ -265,8 +265,14 @@ public static partial class PlayArea_Scene
 		shop.MyGunScreen = ads.GunScreen = gunShop;
 		shop.No_MoneyScreen = noMoney;
 
-		// RCC canvas: out of the car
+		// RCC canvas: out of the car, and the magnet truck's Drop (mission 15)
 		Btn("Leave_Car", "Get Out", RCC_Canvas.transform, () => Car_Getter.Deactive_PlayerCar());
+		Btn("Drop", "Drop", RCC_Canvas.transform, () => {
+			MagnetEffect magnet = Object.FindObjectOfType<MagnetEffect>();
+			if (magnet != null) {
+				magnet.DropNode();
+			}
+		});
 
 		// The player: body, controller and abilities in the Opsive order, health, inventory, the game's scripts
 		Player = Root("Player", Player_Start);
