@@ -19,10 +19,11 @@ public class Fist_To_Citizen : MonoBehaviour
     public int Citizen_Hlth;
     bool Fleeing;
     float Walk_Speed;
+    int Down_Frame;
     /// <summary>
     /// Shared by all citizens for the daily challenges 0 and 1.
     /// </summary>
-    static int FistCnt, ShootCnt;
+    public static int FistCnt, ShootCnt;
 
     void Awake()
     {
@@ -66,6 +67,14 @@ public class Fist_To_Citizen : MonoBehaviour
                 Hv_Chalng(0);
             }
         }
+        // The power punch (the fist's third swing, untagged by Power_Punch, which calls PowerKicked) is the fist too.
+        // Its knock-down counts once, whichever of the two trigger calls comes first.
+        Power_Punch power = col.GetComponent<Power_Punch>();
+        if (power != null && power.enabled && (!Kill || Down_Frame == Time.frameCount))
+        {
+            Death();
+            Hv_Chalng(0);
+        }
     }
 
     public void Shoot_Gun()
@@ -90,6 +99,7 @@ public class Fist_To_Citizen : MonoBehaviour
         if (!Kill)
         {
             Kill = true;
+            Down_Frame = Time.frameCount;
             My_NVM.enabled = false;
             GetComponentInChildren<Rigidbody>().isKinematic = false;
             My_Anim.CrossFade("Death");

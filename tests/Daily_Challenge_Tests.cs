@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using UnityEngine;
+using Object = UnityEngine.Object;
 using Xunit;
 
 /// <summary>Job 19: today's four challenges, a check that completes one, collecting it; the draw of a new day.</summary>
@@ -27,6 +28,49 @@ public class Daily_Challenge_Tests : Play_Test
 		Assert.Equal(50500, Money);
 		Assert.True(Shown("Collected_1"));
 		Assert.False(Shown("Collect_1"));
+	}
+
+	[Fact]
+	public void Five_citizens_each_knocked_down_by_the_fists_third_swing_complete_challenge_0()
+	{
+		PlayerPrefs.SetString("Chlng_Date", DateTime.Today.ToString("yyyy/MM/dd"));
+		int[] today = { 0, 7, 8, 9 };
+		for (int i = 0; i < 4; i++) {
+			PlayerPrefs.SetInt("TodaysChlnge_F" + i, today[i]);
+		}
+		Fist_To_Citizen.FistCnt = 0;
+		To_PlayArea();
+		GameObject spot = new GameObject("Spot");
+		for (int k = 1; k <= 5; k++) {
+			Do("go Ped_Spawner" + k, "wait 0.5");
+			Fist_To_Citizen man = Object.FindObjectsOfType<Fist_To_Citizen>().First(c => !c.Kill);
+			for (int i = 0; i < 3; i++) {
+				spot.transform.position = man.transform.position - new Vector3(0.3f, 0, 0.6f);
+				Do("go Spot", "press Fire1", "wait 0.5");
+			}
+			Assert.True(man.Kill);
+			Assert.Equal(k == 5 ? -1 : 0, PlayerPrefs.GetInt("0_F_M"));
+		}
+		Assert.Equal(-1, PlayerPrefs.GetInt("Anim_1"));
+		Assert.Equal(0, PlayerPrefs.GetInt("Anim_2"));
+	}
+
+	[Fact]
+	public void On_a_new_day_a_slots_Collect_pays_only_once_its_own_challenge_of_today_is_done()
+	{
+		PlayerPrefs.SetString("Chlng_Date", "2000/01/01");
+		PlayerPrefs.SetInt("TodaysChlnge_F2", 3);
+		PlayerPrefs.SetInt("3_F_M", -1);
+		PlayerPrefs.SetInt("Anim_3", -1);
+		To_PlayArea();
+		int today = PlayerPrefs.GetInt("TodaysChlnge_F2");
+		Do("tap Daily_Btn", "tap Collect_3");
+		Assert.Equal(50000, Money);
+		Assert.True(Shown("Collect_3"));
+		PlayerPrefs.SetInt(today + "_F_M", -1);
+		Do("tap Collect_3");
+		Assert.Equal(50500, Money);
+		Assert.True(Shown("Collected_3"));
 	}
 
 	[Fact]
