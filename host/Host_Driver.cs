@@ -9,8 +9,8 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Runs the game's frames and turns one typed command into what a player's finger would do:
-/// tap, press, hold, release, go, aim, wait and quit. After each it writes what changed on the
-/// screen: the active texts, sliders and panels.
+/// tap, press, hold, release, pick, go, aim, wait and quit. After each it writes what changed on the
+/// screen: the active texts, sliders, panels, images that are part filled or tinted, and the view distance.
 /// </summary>
 public class Host_Driver
 {
@@ -47,6 +47,7 @@ public class Host_Driver
 		case "press": Touch(name, true, true); break;
 		case "hold": Touch(name, true, false); break;
 		case "release": Touch(name, false, true); break;
+		case "pick": Pick(name); break;
 		case "go": Go(name); break;
 		case "aim": Aim(name); break;
 		case "wait": PlayerLoop.Run(float.Parse(name, CultureInfo.InvariantCulture)); break;
@@ -60,7 +61,7 @@ public class Host_Driver
 	public void Tap(string name)
 	{
 		foreach (Button b in UnityEngine.Object.FindObjectsOfType<Button>()) {
-			if (b.name == name && b.interactable && b.isActiveAndEnabled) {
+			if (b.name == name && b.interactable && On_Screen(b)) {
 				b.onClick.Invoke();
 				PlayerLoop.Step();
 				return;
@@ -75,7 +76,7 @@ public class Host_Driver
 		TouchControl control = null;
 		foreach (TouchControl t in UnityEngine.Object.FindObjectsOfType<TouchControl>()) {
 			TouchButton b = t as TouchButton;
-			if (((b != null && b.buttonName == name) || t.name == name) && t.isActiveAndEnabled) {
+			if (((b != null && b.buttonName == name) || t.name == name) && On_Screen(t)) {
 				control = t;
 			}
 		}
@@ -98,13 +99,53 @@ public class Host_Driver
 		}
 	}
 
+	/// <summary>Active and enabled, and under no disabled Canvas: a disabled Canvas takes no touch.</summary>
+	static bool On_Screen(Behaviour control)
+	{
+		if (!control.isActiveAndEnabled) {
+			return false;
+		}
+		for (Transform t = control.transform; t != null; t = t.parent) {
+			Canvas c = t.GetComponent<Canvas>();
+			if (c != null && !c.enabled) {
+				return false;
+			}
+		}
+		return true;
+	}
+
+	/// <summary>"NAME OPTION": sets the named dropdown to the option with that text.</summary>
+	public void Pick(string line)
+	{
+		int space = line.IndexOf(' ');
+		string name = space < 0 ? line : line.Substring(0, space);
+		string option = space < 0 ? "" : line.Substring(space + 1).Trim();
+		foreach (Dropdown d in UnityEngine.Object.FindObjectsOfType<Dropdown>()) {
+			if (d.name == name && d.interactable && On_Screen(d)) {
+				int i = d.options.FindIndex(o => o.text == option);
+				if (i < 0) {
+					Out.WriteLine("no option " + option + " in " + name);
+					return;
+				}
+				d.value = i;
+				PlayerLoop.Step();
+				return;
+			}
+		}
+		Out.WriteLine("no dropdown " + name + " on the screen");
+	}
+
 	/// <summary>Puts the player, or the car being driven, at the named object.</summary>
 	public void Go(string name)
 	{
 		GameObject target = GameObject.Find(name);
 		GameObject mover = GameObject.FindWithTag("Player");
-		if (target == null || mover == null) {
+		if (target == null) {
 			Out.WriteLine("nothing named " + name + " to go to");
+			return;
+		}
+		if (mover == null) {
+			Out.WriteLine("no player to move");
 			return;
 		}
 		mover = mover.transform.root.gameObject;
@@ -119,17 +160,27 @@ public class Host_Driver
 	public void Aim(string name)
 	{
 		GameObject target = GameObject.Find(name);
-		if (target == null || Camera.main == null) {
+		if (target == null) {
 			Out.WriteLine("nothing named " + name + " to aim at");
+			return;
+		}
+		if (Camera.main == null) {
+			Out.WriteLine("no main camera to turn");
 			return;
 		}
 		Camera.main.transform.LookAt(target.transform);
 		PlayerLoop.Step();
 	}
 
-	/// <summary>Writes each text, slider and panel whose state differs from the last print.</summary>
+	static string Number(float f)
+	{
+		return f.ToString("0.##", CultureInfo.InvariantCulture);
+	}
+
+	/// <summary>Writes each text, slider, panel, image and the view distance whose state differs from the last print.</summary>
 	public void Print_Changes()
 	{
+		// The key as it is printed, and what follows it
 		Dictionary<string, string> now = new Dictionary<string, string>();
 		foreach (Canvas c in UnityEngine.Object.FindObjectsOfType<Canvas>()) {
 			if (!c.enabled) {
@@ -137,17 +188,32 @@ public class Host_Driver
 			}
 			foreach (Transform panel in c.transform) {
 				if (panel.gameObject.activeInHierarchy) {
-					now["panel " + panel.name] = "shown";
+					now["panel " + panel.name] = "";
 				}
 			}
 		}
 		foreach (Text t in UnityEngine.Object.FindObjectsOfType<Text>()) {
 			if (t.enabled) {
-				now["text " + t.name] = t.text;
+				now["text " + t.name] = ": " + t.text;
 			}
 		}
 		foreach (Slider s in UnityEngine.Object.FindObjectsOfType<Slider>()) {
-			now["slider " + s.name] = s.value.ToString("0.##", CultureInfo.InvariantCulture);
+			now["slider " + s.name] = ": " + Number(s.value);
+		}
+		foreach (Image i in UnityEngine.Object.FindObjectsOfType<Image>()) {
+			if (!i.isActiveAndEnabled) {
+				continue;
+			}
+			if (i.fillAmount < 1) {
+				now["image " + i.name + ": fill"] = " " + Number(i.fillAmount);
+			}
+			Color c = i.color;
+			if (c != Color.white) {
+				now["image " + i.name + ": colour"] = " " + Number(c.r) + " " + Number(c.g) + " " + Number(c.b) + " " + Number(c.a);
+			}
+		}
+		if (Camera.main != null) {
+			now["camera view distance"] = ": " + Number(Camera.main.farClipPlane);
 		}
 		foreach (KeyValuePair<string, string> kv in Shown) {
 			if (!now.ContainsKey(kv.Key)) {
@@ -157,7 +223,7 @@ public class Host_Driver
 		foreach (KeyValuePair<string, string> kv in now) {
 			string old;
 			if (!Shown.TryGetValue(kv.Key, out old) || old != kv.Value) {
-				Out.WriteLine("  " + kv.Key + (kv.Value == "shown" ? "" : ": " + kv.Value));
+				Out.WriteLine("  " + kv.Key + kv.Value);
 			}
 		}
 		Shown = now;

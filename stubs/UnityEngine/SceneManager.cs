@@ -66,6 +66,8 @@ namespace UnityEngine.SceneManagement
 				if (!g.m_destroyed && g.transform.parent == null) Engine.DestroyNow(g);
 			active = new Scene { m_name = name, m_index = names.IndexOf(name) };
 			try { builders[name](); } catch (Exception e) { Engine.Report(e); }
+			// As in Unity, the new scene's objects have run Start before the scene takes any input.
+			Engine.RunStarts();
 			if (op != null) op.m_done = true;
 		}
 	}
