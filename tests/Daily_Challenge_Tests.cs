@@ -7,15 +7,20 @@ using Xunit;
 /// <summary>Job 19: today's four challenges, a check that completes one, collecting it; the draw of a new day.</summary>
 public class Daily_Challenge_Tests : Play_Test
 {
+	/// <summary>Today's four challenges already drawn, as on a second launch of the day.</summary>
+	static void Today(params int[] today)
+	{
+		PlayerPrefs.SetString("Chlng_Date", DateTime.Today.ToString("yyyy/MM/dd"));
+		for (int i = 0; i < 4; i++) {
+			PlayerPrefs.SetInt("TodaysChlnge_F" + i, today[i]);
+		}
+	}
+
 	[Fact]
 	public void Two_destroyed_ambulances_complete_the_challenge_and_collecting_pays_500()
 	{
 		PlayerPrefs.SetInt("Gun6", -1);
-		PlayerPrefs.SetString("Chlng_Date", DateTime.Today.ToString("yyyy/MM/dd"));
-		int[] today = { 3, 7, 8, 9 };
-		for (int i = 0; i < 4; i++) {
-			PlayerPrefs.SetInt("TodaysChlnge_F" + i, today[i]);
-		}
+		Today(3, 7, 8, 9);
 		Task_List.AmbulanceCnt = 0;
 		To_PlayArea();
 		Do("press Next Item", "wait 0.6", "aim Ambulance", "press Fire1", "press Fire1", "wait 0.5", "aim Ambulance_2", "press Fire1", "press Fire1");
@@ -33,11 +38,7 @@ public class Daily_Challenge_Tests : Play_Test
 	[Fact]
 	public void Five_citizens_each_knocked_down_by_the_fists_third_swing_complete_challenge_0()
 	{
-		PlayerPrefs.SetString("Chlng_Date", DateTime.Today.ToString("yyyy/MM/dd"));
-		int[] today = { 0, 7, 8, 9 };
-		for (int i = 0; i < 4; i++) {
-			PlayerPrefs.SetInt("TodaysChlnge_F" + i, today[i]);
-		}
+		Today(0, 7, 8, 9);
 		Fist_To_Citizen.FistCnt = 0;
 		To_PlayArea();
 		GameObject spot = new GameObject("Spot");
