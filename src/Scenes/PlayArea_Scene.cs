@@ -238,7 +238,7 @@ public static partial class PlayArea_Scene
 			dupColl[i] = Scene_Kit.Label("Collected_" + (i + 1), dp, "Collected").gameObject;
 			dupColl[i].SetActive(false);
 			Button b = Btn("Collect_" + (i + 1), "Collect", dp, () => {
-				if (PlayerPrefs.GetInt(PlayerPrefs.GetInt("TodaysChlnge_F" + n) + "_F_M") != -1) {
+				if (PlayerPrefs.GetInt("Anim_" + (n + 1)) != -1 || PlayerPrefs.GetInt(PlayerPrefs.GetInt("TodaysChlnge_F" + n) + "_F_M") != -1) {
 					return;
 				}
 				coll[n]();
