@@ -11,9 +11,12 @@ public class Pause_Tests : Play_Test
 	{
 		To_PlayArea();
 		Slider stamina = Find("Stamina").GetComponent<Slider>();
-		Do("press Jump", "tap Pause", "wait 2");
+		Do("press Jump", "tap Pause");
+		float paused = stamina.value;
+		Do("wait 2");
 		Assert.True(Shown("Pause_Menu"));
-		Assert.Equal(98, stamina.value, 1);
+		Assert.True(paused < 99);
+		Assert.Equal(paused, stamina.value);
 		Do("tap Resume", "wait 2");
 		Assert.False(Shown("Pause_Menu"));
 		Assert.True(stamina.value > 99);
