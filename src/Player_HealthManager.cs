@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
 using Opsive.ThirdPersonController;
@@ -63,7 +64,8 @@ public class Player_HealthManager : MonoBehaviour
             Player_Kill = true;
             Extra_Sounds.Instance.PlayerKill_Sound();
             Invoke("AlertDisplay", 1);
-            Invoke("RestartGame", 1.5f);
+            // The alert stops scaled time, so the restart waits in real time.
+            StartCoroutine(RestartGame_Realtime(1.5f));
         }
 
         // Ads_Display.Health set to -1 makes the offer open only once.
@@ -119,11 +121,17 @@ public class Player_HealthManager : MonoBehaviour
         CancelInvoke("RestartGame");
     }
 
+    IEnumerator RestartGame_Realtime(float sec)
+    {
+        yield return new WaitForSecondsRealtime(sec);
+        RestartGame();
+    }
+
     public void AlertDisplay()
     {
         CanVas_OverLap.Instance.Close_ExtraCnVs();
         YouWasted_Alert.SetActive(true);
-        // Freezing time stops scaled timers; RestartGame was already scheduled before this.
+        // Freezing time stops scaled timers; RestartGame waits in real time.
         Time.timeScale = 0;
         CancelInvoke("AlertDisplay");
     }

@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
@@ -82,5 +83,15 @@ public class Health_Tests : Play_Test
 		Die();
 		Do("wait 0.3");
 		Assert.True(Shown("Wasted"));
+	}
+
+	[Fact]
+	public void Wasted_restarts_the_game_by_itself_half_a_second_after_it_shows()
+	{
+		Die();
+		Do("wait 0.3");
+		Assert.True(Shown("Wasted"));
+		Do("wait 0.6");
+		Assert.Equal("Loading", SceneManager.GetActiveScene().name);
 	}
 }

@@ -85,4 +85,11 @@ namespace UnityEngine
 		internal float m_Seconds;
 		public WaitForSeconds(float seconds) { m_Seconds = seconds; }
 	}
+
+	// Waits in unscaled time, so it ends while timeScale is 0.
+	public sealed class WaitForSecondsRealtime : YieldInstruction
+	{
+		internal float m_Seconds;
+		public WaitForSecondsRealtime(float time) { m_Seconds = time; }
+	}
 }

@@ -214,6 +214,7 @@ namespace UnityEngine
 				if (y is IEnumerator) { c.stack.Push((IEnumerator)y); continue; }
 				c.wait = y; c.yieldFrame = Time.frameCount;
 				if (y is WaitForSeconds) c.until = Time.time + ((WaitForSeconds)y).m_Seconds;
+				if (y is WaitForSecondsRealtime) c.until = Time.unscaledTime + ((WaitForSecondsRealtime)y).m_Seconds;
 				return;
 			}
 		}
@@ -223,6 +224,7 @@ namespace UnityEngine
 			object w = c.wait;
 			if (c.yieldFrame >= Time.frameCount) return false;
 			if (w is WaitForSeconds) return Time.time >= c.until - 1e-4;
+			if (w is WaitForSecondsRealtime) return Time.unscaledTime >= c.until - 1e-4;
 			if (w is Coroutine) return ((Coroutine)w).done;
 			if (w is AsyncOperation) return ((AsyncOperation)w).isDone;
 			return true;
