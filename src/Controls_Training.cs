@@ -141,6 +141,8 @@ public class Controls_Training : MonoBehaviour {
 			NextPlz = false;
 			SkipTraining ();
 		}
+		// A Next that no shown step took is dropped, so it cannot skip the step that comes next.
+		NextPlz = false;
 	}
 	/// <summary>
 	/// Each Trained_N sets its step flag, starts that step's highlight animation, enables only the

@@ -45,4 +45,12 @@ public class Tutorial_Tests : Play_Test
 		Assert.True(Shown("Joystick"));
 		Assert.Equal(-1, PlayerPrefs.GetInt("Training"));
 	}
+
+	[Fact]
+	public void A_second_Next_in_the_gap_between_steps_skips_no_step()
+	{
+		To_PlayArea(false);
+		Do("wait 2", "tap Next", "tap Next", "wait 4.2");
+		Assert.Equal("Use this Button\n\nFor Fight And Fire.", Text_Of("Instruct_Txt"));
+	}
 }
