@@ -203,6 +203,8 @@ public class Throw_Rope : MonoBehaviour
             Player_Rgdc.Abilities[8].enabled = false;
             Player_Rgdc.Abilities[0].enabled = true;
             Player_Rgdc.Abilities[1].enabled = true;
+            // As on arrival, the landing gives the rope throw (ability 7) back.
+            allow = 1;
             transform.eulerAngles = Vector3.zero;
            
         }

@@ -42,4 +42,18 @@ public class Rope_Swing_Tests : Play_Test
 		Assert.Equal(-311.5f, Find("Player").transform.position.z, 1);
 		Assert.True(Find("Player").transform.position.y < 0.2f);
 	}
+
+	[Fact]
+	public void A_rope_trip_cut_short_by_a_wall_gives_the_rope_back_on_landing()
+	{
+		To_PlayArea();
+		GameObject wall = new GameObject("Wall");
+		wall.layer = 2;
+		wall.transform.position = Vector3.Lerp(Find("Player").transform.position, Find("Building2").transform.position, 0.5f);
+		wall.AddComponent<BoxCollider>().size = new Vector3(200, 200, 1);
+		Do("aim Building2", "press ThrowRope", "wait 4");
+		RigidbodyCharacterController body = Find("Player").GetComponent<RigidbodyCharacterController>();
+		Assert.True(Find("Player").transform.position.y < 0.2f);
+		Assert.True(body.Abilities[7].enabled);
+	}
 }
