@@ -94,11 +94,13 @@ public class RayCast_Camera : MonoBehaviour
             if (hit.collider.gameObject.CompareTag("TrafficCar"))
             {
                 isMovable = true;
+                isCitizen = false;
                 Pulled_Car = hit.collider.transform.parent.gameObject;
             }
             else if(hit.collider.gameObject.CompareTag("Enemy"))
             {
                 isCitizen = true;
+                isMovable = false;
                 Pulled_FTC = hit.collider.transform.GetComponent<Fist_To_Citizen>();
                 CitizenRigdBdy = hit.collider.transform.GetComponentInChildren<Rigidbody>();
             }
