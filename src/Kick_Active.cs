@@ -73,9 +73,11 @@ public class Kick_Active : MonoBehaviour
 
     IEnumerator kick_CITIZEN()
     {
+        // Kept before the wait: a later hit overwrites CollRigid.
+        Rigidbody CitizenRigid = CollRigid;
         yield return new WaitForSeconds(0.3f);
-        CollRigid.AddForce(transform.root.up * 3500, ForceMode.Acceleration);
-        CollRigid.AddForce(Get_PlayerCar.Instance.MainPlayer.transform.forward * 3000, ForceMode.Acceleration);
+        CitizenRigid.AddForce(transform.root.up * 3500, ForceMode.Acceleration);
+        CitizenRigid.AddForce(Get_PlayerCar.Instance.MainPlayer.transform.forward * 3000, ForceMode.Acceleration);
         StopCoroutine(kick_CITIZEN());
     }
 

@@ -55,10 +55,12 @@ public class Power_Punch : MonoBehaviour
 
     IEnumerator punch_CITIZEN()
     {
+        // Kept before the wait: a later hit overwrites CollRigid.
+        Rigidbody CitizenRigid = CollRigid;
         yield return new WaitForSeconds(0.2f);
         // Directions come from this fist's own transform, unlike the car push which uses the root.
-        CollRigid.AddForce(transform.TransformDirection(Vector3.up)* 2000, ForceMode.Acceleration);
-        CollRigid.AddForce(transform.TransformDirection(Vector3.back) * 5000, ForceMode.Acceleration);
+        CitizenRigid.AddForce(transform.TransformDirection(Vector3.up)* 2000, ForceMode.Acceleration);
+        CitizenRigid.AddForce(transform.TransformDirection(Vector3.back) * 5000, ForceMode.Acceleration);
         StopCoroutine("punch_CITIZEN");
     }
 }

@@ -37,4 +37,17 @@ public class Fight_Tests : Play_Test
 		Vector3 moved = Find("Sedan").transform.position - car;
 		Assert.True(new Vector2(moved.x, moved.z).magnitude > 2);
 	}
+
+	[Fact]
+	public void A_power_kick_throws_both_citizens_that_it_hits_together()
+	{
+		Do("go Ped_Spawner2", "wait 0.5");
+		Fist_To_Citizen other = System.Array.Find(Object.FindObjectsOfType<Fist_To_Citizen>(), f => f != Man);
+		Do("go " + Man.name);
+		Vector3 kick = Find("Kick_Sphere").transform.position;
+		other.transform.position = new Vector3(kick.x, Man.transform.position.y, kick.z);
+		Do("press PowerKick", "wait 1");
+		// The citizen's throw lifts each far higher than the push that every body in the sphere gets.
+		Assert.True(Man.transform.position.y > 10 && other.transform.position.y > 10);
+	}
 }
