@@ -73,13 +73,13 @@ public class Fall_Down : MonoBehaviour
             VnByVn = true;
         }
 
-        // These run after the glide offsets and overwrite them, so the gun state decides the final
-        // EmptyObj position each frame.
-        if (Active_Gun.Instance.Gun_Active)
+        // Outside a glide the gun state decides the EmptyObj position each frame; a glide keeps its
+        // own offset.
+        if (!RunAutomatic && Active_Gun.Instance.Gun_Active)
         {
             EmptyObj.localPosition = new Vector3(0, 0.97f, 0.4f);
         }
-        if (!Active_Gun.Instance.Gun_Active)
+        if (!RunAutomatic && !Active_Gun.Instance.Gun_Active)
         {
             EmptyObj.localPosition = new Vector3(0, 0.97f, -0.98f);
         }

@@ -57,6 +57,7 @@ public class ShadowCharacter : MonoBehaviour
                 // Reaching the object named "GF" ends escort behaviour: it walks there and is
                 // destroyed after 10 seconds.
                 Alive = false;
+                Ch_Nvm.enabled = true;
                 Ch_Nvm.SetDestination(col.transform.position);
                 Walk();
                 Invoke("Dest", 10f);

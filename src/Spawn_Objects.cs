@@ -43,9 +43,11 @@ public class Spawn_Objects : MonoBehaviour
             transform.parent = null;
         }
         
-        // Only the limo counter resets on enable; the Monster, SportsCnt and Bus counters keep
-        // their values for the life of the component.
+        // Every delivery counter resets on enable, so a replayed stage counts from 0.
         LimoCnt = 0;
+        Monster = 0;
+        SportsCnt = 0;
+        Bus = 0;
     }
 
     private void OnDisable()
